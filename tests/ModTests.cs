@@ -35,7 +35,7 @@ public class ModTests
     }
 
     [Fact]
-    public void SettingsWindowSetsTheLimits()
+    public void SettingsWindowAndResetSetTheLimits()
     {
         Assert.Equal("BraveVio", mod.SettingsCategory());
         foreach (var position in new[] { -5.9f, -150f, -20f })
@@ -43,6 +43,8 @@ public class ModTests
         mod.DoSettingsWindowContents(new Rect { width = 800, height = 600 });
         var settings = MentalManagementMod.Settings;
         Assert.Equal((-5, -100, -20), (settings.MinorLimit, settings.MajorLimit, settings.ExtremeLimit));
+        settings.ResetSettings();
+        Assert.Equal((-10, -15, -20), (settings.MinorLimit, settings.MajorLimit, settings.ExtremeLimit));
     }
 
     [Fact]
