@@ -59,7 +59,10 @@ public static class Scribe_Values
     public static void Look<T>(ref T value, string label)
     {
         if (values.TryGetValue(label, out var text))
+        {
             value = (T)Convert.ChangeType(text, typeof(T));
+        }
+
         values[label] = value.ToString();
     }
 }

@@ -39,7 +39,10 @@ public class ModTests
     {
         Assert.Equal("BraveVio", mod.SettingsCategory());
         foreach (var position in new[] { -5.9f, -150f, -20f })
+        {
             Listing_Standard.Drags.Enqueue(position);
+        }
+
         mod.DoSettingsWindowContents(new Rect { width = 800, height = 600 });
         var settings = MentalManagementMod.Settings;
         Assert.Equal((-5, -100, -20), (settings.MinorLimit, settings.MajorLimit, settings.ExtremeLimit));
